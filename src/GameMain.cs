@@ -271,6 +271,9 @@ public class GameMain : MonoBehaviour
 
         ReturnBtnEffect = GameObject.Find("ReturnBtnEffect");
 
+        //オープニング（Opening_jp / Opening_usを持つオブジェクト）
+        OPObj = GameObject.Find("Opening");
+
         GameObject.Find("ADFrame").GetComponent<Transform>().gameObject.SetActive(false);
 
         Obj_MovieAD = GameObject.Find("MovieAD");
@@ -852,7 +855,9 @@ public class GameMain : MonoBehaviour
             NotInputAd_Flag = true;
         }
 
-        if (NotInputAd_Flag)
+        // A tap that is taken restarts the idle timer.
+        if (NotInputAd_Flag && !InputWait_Flag && !UIObj.GetComponent<StartOptions>().InputWait_UI_Flag
+                            && Input.GetMouseButtonDown(0))
         {
             NotInputAd_OnTime = Time.realtimeSinceStartup;
             NotInputAd_TimeInputFlag = true;

@@ -4,11 +4,11 @@ using UnityEngine.SceneManagement;
 public class QuitApplication : MonoBehaviour
 {
 	/// <summary>
-	/// Quit is empty, so the button does nothing.
+	/// Quit closes the application.
 	/// </summary>
 	public QuitApplication(){}
     public void Quit()
     {
-        
+        Application.Quit();
     }
 }

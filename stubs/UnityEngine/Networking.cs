@@ -1,0 +1,62 @@
+// Stand-in for the Unity engine: WWW, WWWForm, WaitForSeconds and JsonUtility.
+// WWW sends a real HTTP POST of its form. The setting WWW_HOST_MAP ("host=http://127.0.0.1:PORT", several
+// joined by ';') points a host name at another address; without it the request goes where the URL says.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public class WaitForSeconds
+    {
+        internal readonly float seconds;
+
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+        public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+    }
+
+    /// <summary>The request is made when the WWW is created, so it is done by the time a coroutine yields it.</summary>
+    public class WWW
+    {
+        private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+        public static Dictionary<string, string> hostMap = (Environment.GetEnvironmentVariable("WWW_HOST_MAP") ?? "")
+            .Split(';').Select(e => e.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
+
+        public string text { get; private set; } = "";
+        public string error { get; private set; }
+
+        public WWW(string url, WWWForm form)
+        {
+            var uri = new Uri(url);
+            if (hostMap.TryGetValue(uri.Host, out string target)) uri = new Uri(target.TrimEnd('/') + uri.PathAndQuery);
+            try
+            {
+                HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form.fields) });
+                response.EnsureSuccessStatusCode();
+                text = response.Content.ReadAsStringAsync().Result;
+            }
+            catch (Exception e)
+            {
+                error = e.Message;
+            }
+        }
+    }
+
+    public static class JsonUtility
+    {
+        /// <summary>Maps public fields by name; an empty or broken text throws.</summary>
+        public static T FromJson<T>(string json)
+        {
+            return JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
+        }
+    }
+}
