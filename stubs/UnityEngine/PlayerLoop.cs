@@ -49,6 +49,11 @@ namespace UnityEngine
         /// <summary>Clears the world and the engine's settings, as a fresh start of the player.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in objects)
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             objects.Clear();
             destroyQueue.Clear();
             invokes.Clear();
