@@ -89,11 +89,11 @@ public abstract class GameTest : IDisposable
         Run("wait 1", EmptySpot);
     }
 
-    // From view 0: Box1 (5-2-5-4, the last dial turned past 9), ending in view 0.
+    // From view 0: Box1 (5-2-5-4, the last dial turned past 9 first), ending in view 0.
     protected void OpenBox1()
     {
         Run("tap move_view_5");
-        Taps("05_Number_0", 5); Taps("05_Number_1", 2); Taps("05_Number_2", 5); Taps("05_Number_3", 14);
+        Taps("05_Number_3", 14); Taps("05_Number_0", 5); Taps("05_Number_1", 2); Taps("05_Number_2", 5);
         Run("wait 1", EmptySpot);
     }
 
