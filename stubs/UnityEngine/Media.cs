@@ -15,17 +15,13 @@ namespace UnityEngine
         public float volume = 1f;
         public bool loop;
 
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
             Console.WriteLine("[Audio] play " + clip + " at volume " + volume);
         }
 
         public void Stop()
         {
-            isPlaying = false;
             Console.WriteLine("[Audio] stop " + clip);
         }
 

@@ -32,7 +32,6 @@ namespace UnityEngine
             .Split(';').Select(e => e.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
 
         public string text { get; private set; } = "";
-        public string error { get; private set; }
 
         public WWW(string url, WWWForm form)
         {
@@ -46,7 +45,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                error = e.Message;
+                Console.WriteLine("[WWW] POST " + uri + " failed: " + e.Message);
             }
         }
     }

@@ -41,7 +41,7 @@ namespace UnityEngine
         internal static string sceneToLoad;
         internal static bool quitRequested;
 
-        public static int frameCount { get; private set; }
+        private static int frameCount;
 
         /// <summary>True once Application.Quit has taken effect.</summary>
         public static bool hasQuit { get; private set; }
