@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: WWW, WWWForm, WaitForSeconds and JsonUtility.
 // WWW sends a real HTTP POST of its form. The setting WWW_HOST_MAP ("host=http://127.0.0.1:PORT", several
-// joined by ';') points a host name at another address; without it the request goes where the URL says.
+// joined by ';') points a host name at an address on this machine; a request to a host it does not name
+// fails as it would offline, without reaching the network.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,9 +37,10 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             var uri = new Uri(url);
-            if (hostMap.TryGetValue(uri.Host, out string target)) uri = new Uri(target.TrimEnd('/') + uri.PathAndQuery);
             try
             {
+                if (!hostMap.TryGetValue(uri.Host, out string target)) throw new HttpRequestException("offline: WWW_HOST_MAP does not name " + uri.Host);
+                uri = new Uri(target.TrimEnd('/') + uri.PathAndQuery);
                 HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form.fields) });
                 response.EnsureSuccessStatusCode();
                 text = response.Content.ReadAsStringAsync().Result;

@@ -140,7 +140,7 @@ namespace UnityEngine
 
         public static void LogError(object message) { Console.WriteLine("[Error] " + message); }
 
-        public static void LogException(Exception exception) { Console.WriteLine("[Exception] " + exception); }
+        public static void LogException(Exception exception) { Console.WriteLine("[Exception] " + exception.GetType().Name + ": " + exception.Message); }
     }
 
     public static class Resources
