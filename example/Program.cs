@@ -42,7 +42,14 @@ public static class Program
         while (!PlayerLoop.hasQuit && (line = Console.ReadLine()) != null)
         {
             Console.WriteLine("> " + line);
-            host.Run(line);
+            try
+            {
+                host.Run(line);
+            }
+            catch (FormatException)
+            {
+                Console.WriteLine("not a number in: " + line);
+            }
         }
         return 0;
     }

@@ -178,23 +178,11 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        private bool isEnabled = true;
+        public bool enabled = true;
         internal bool awoken;
         internal bool started;
 
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set
-            {
-                if (isEnabled == value) return;
-                isEnabled = value;
-                if (gameObject != null && gameObject.activeInHierarchy && awoken)
-                    PlayerLoop.Send(this, value ? "OnEnable" : "OnDisable");
-            }
-        }
-
-        public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy && !destroyed; } }
+        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy && !destroyed; } }
     }
 
     public class MonoBehaviour : Behaviour

@@ -124,12 +124,6 @@ namespace UnityEngine
                 Object o = destroyQueue[0];
                 destroyQueue.RemoveAt(0);
                 if (o is GameObject go) DestroyTree(go);
-                else if (o is Component c && c.gameObject != null)
-                {
-                    if (c is Behaviour b && b.awoken) Send(b, "OnDestroy");
-                    c.gameObject.components.Remove(c);
-                    c.destroyed = true;
-                }
             }
             if (sceneToLoad != null)
             {
