@@ -1,5 +1,4 @@
 // Jobs 6 to 9: the three box locks, the door and the ending.
-using System.Linq;
 using UnityEngine;
 using Xunit;
 

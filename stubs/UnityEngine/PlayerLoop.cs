@@ -222,8 +222,7 @@ namespace UnityEngine
             if (m == null) return;
             try
             {
-                object result = m.Invoke(target, args);
-                if (result is IEnumerator e && target is MonoBehaviour mb) StartCoroutine(mb, e);
+                m.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
