@@ -133,17 +133,26 @@ public class Pause : MonoBehaviour
         WWW resultWWW = new WWW(url, wwwForm);
         yield return resultWWW;
 
+        // A failed request has no data to read; GetServerDatas keeps its prior value.
+        if (!string.IsNullOrEmpty(resultWWW.error))
+        {
+            Debug.LogError(resultWWW.error);
+            resultWWW.Dispose();
+            yield break;
+        }
+
         Debug.Log(resultWWW.text);
-		//エスケープシーケンスを含むJsonデータをデコードする
-		string decoded_text = Regex.Unescape(resultWWW.text);
+		// Escape sequences in the Json data are decoded by JsonUtility itself.
+		string decoded_text = resultWWW.text;
+		resultWWW.Dispose();
 
 		Debug.Log("decoded_text:" + decoded_text);
 		//デコードしたデータをJsonUtilityが解釈できるように整形しているだけです。整形しない場合引数nullのエラーが発生致します。
 		//サーバー上に.phpから出力したjsonファイルをunityに解析させる処理
 		string GetDataJson = decoded_text.Replace("\uFEFF{", "{");
-		// If the request never returns or parsing fails, GetServerDatas keeps its prior value;
-		// Dis_NewReleaseDialog reads it without a null check on the object itself.
-		GetServerDatas = JsonUtility.FromJson<Pause.GetServerData>(GetDataJson);
+		// If the request never returns, parsing fails or the data is null, GetServerDatas keeps its
+		// prior value, so GameMain and Dis_NewReleaseDialog can read it without a null check.
+		GetServerDatas = JsonUtility.FromJson<Pause.GetServerData>(GetDataJson) ?? GetServerDatas;
     }
 
     public IEnumerator Dis_NewReleaseDialog()

@@ -1,5 +1,8 @@
 // Job 14: the server data and the new-release dialog. The game server stand-in must be running, with
 // WWW_HOST_MAP pointing the game's server name at it (.ci/run does both).
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -37,11 +40,15 @@ public class ServerTests : GameTest
         Assert.DoesNotContain("[Dialog]", Run("wait 7"));
     }
 
-    [Fact]
-    public void WithoutTheServerNoDialogShowsAndTheGamePlaysOn()
+    // No server answers, or it answers JSON null: the data stays empty and the game plays on.
+    [Theory]
+    [InlineData(null)]
+    [InlineData("null")]
+    public void WithoutServerDataNoDialogShowsAndTheGamePlaysOn(string answer)
     {
         string server = WWW.hostMap["game-server.example"];
-        WWW.hostMap["game-server.example"] = "http://127.0.0.1:1";
+        HttpListener listener = new HttpListener();
+        WWW.hostMap["game-server.example"] = answer == null ? "http://127.0.0.1:1" : Answer(listener, answer);
         try
         {
             Start(RuntimePlatform.Android);
@@ -53,7 +60,27 @@ public class ServerTests : GameTest
         }
         finally
         {
+            listener.Close();
             WWW.hostMap["game-server.example"] = server;
         }
+    }
+
+    // Answers the game's one request with the body, on a free port of this machine.
+    private static string Answer(HttpListener listener, string body)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+        probe.Stop();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        listener.BeginGetContext(result =>
+        {
+            HttpListenerResponse response = listener.EndGetContext(result).Response;
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }, null);
+        return url;
     }
 }

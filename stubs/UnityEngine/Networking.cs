@@ -24,15 +24,20 @@ namespace UnityEngine
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
     }
 
-    /// <summary>The request is made when the WWW is created, so it is done by the time a coroutine yields it.</summary>
-    public class WWW
+    /// <summary>The request is made when the WWW is created, so it is done by the time a coroutine yields it.
+    /// A failure sets error; an HTTP error keeps its body in text.</summary>
+    public class WWW : IDisposable
     {
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         public static Dictionary<string, string> hostMap = (Environment.GetEnvironmentVariable("WWW_HOST_MAP") ?? "")
             .Split(';').Select(e => e.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
 
+        private HttpResponseMessage response;
+
         public string text { get; private set; } = "";
+
+        public string error { get; private set; }
 
         public WWW(string url, WWWForm form)
         {
@@ -41,14 +46,20 @@ namespace UnityEngine
             {
                 if (!hostMap.TryGetValue(uri.Host, out string target)) throw new HttpRequestException("offline: WWW_HOST_MAP does not name " + uri.Host);
                 uri = new Uri(target.TrimEnd('/') + uri.PathAndQuery);
-                HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form.fields) });
-                response.EnsureSuccessStatusCode();
+                response = client.Send(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form.fields) });
                 text = response.Content.ReadAsStringAsync().Result;
+                if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
             }
             catch (Exception e)
             {
-                Console.WriteLine("[WWW] POST " + uri + " failed: " + e.Message);
+                error = "POST " + uri + " failed: " + e.Message;
             }
+        }
+
+        public void Dispose()
+        {
+            response?.Dispose();
+            response = null;
         }
     }
 
