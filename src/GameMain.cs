@@ -133,7 +133,6 @@ public class GameMain : MonoBehaviour
     private int[] Box4Btn = new int[5];
     private bool Prog_Gimmic_DoorOpen1_Flag;
 
-    //Tail
     private GameObject Obj_00_base0_2_Box1Open;
 
     private GameObject Obj_00_base0_2_RefrigeratorOpen;
@@ -1515,7 +1514,6 @@ public class GameMain : MonoBehaviour
                                     // sound. The digits keep their last values.
                                     if (!Prog_Gimmic_Box1Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box1Btn[0]++;
@@ -1551,7 +1549,6 @@ public class GameMain : MonoBehaviour
 
                                     if (!Prog_Gimmic_Box1Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box1Btn[1]++;
@@ -1578,7 +1575,6 @@ public class GameMain : MonoBehaviour
 
                                     if (!Prog_Gimmic_Box1Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box1Btn[2]++;
@@ -1605,7 +1601,6 @@ public class GameMain : MonoBehaviour
 
                                     if (!Prog_Gimmic_Box1Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box1Btn[3]++;
@@ -1631,7 +1626,6 @@ public class GameMain : MonoBehaviour
                                 case "07_Number_0":
                                     if (!Prog_Gimmic_Box2Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box2Btn[0]++;
@@ -1657,7 +1651,6 @@ public class GameMain : MonoBehaviour
                                 case "07_Number_1":
                                     if (!Prog_Gimmic_Box2Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box2Btn[1]++;
@@ -1683,7 +1676,6 @@ public class GameMain : MonoBehaviour
                                 case "07_Number_2":
                                     if (!Prog_Gimmic_Box2Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box2Btn[2]++;
@@ -1709,7 +1701,6 @@ public class GameMain : MonoBehaviour
                                 case "07_Number_3":
                                     if (!Prog_Gimmic_Box2Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box2Btn[3]++;
@@ -1735,7 +1726,6 @@ public class GameMain : MonoBehaviour
                                 case "04_T0":
                                     if (!Prog_Gimmic_Box3Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box3Btn[0]++;
@@ -1804,7 +1794,6 @@ public class GameMain : MonoBehaviour
                                 case "04_T1":
                                     if (!Prog_Gimmic_Box3Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box3Btn[1]++;
@@ -1865,7 +1854,6 @@ public class GameMain : MonoBehaviour
                                 case "04_T2":
                                     if (!Prog_Gimmic_Box3Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box3Btn[2]++;
@@ -1926,7 +1914,6 @@ public class GameMain : MonoBehaviour
                                 case "04_T3":
                                     if (!Prog_Gimmic_Box3Clear_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box3Btn[3]++;
@@ -1990,7 +1977,6 @@ public class GameMain : MonoBehaviour
                                     // index.
                                     if (!Prog_Gimmic_DoorOpen1_Flag && Prog_Item0_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box4Btn[0]++;
@@ -2023,7 +2009,6 @@ public class GameMain : MonoBehaviour
                                 case "10_Number_1":
                                     if (!Prog_Gimmic_DoorOpen1_Flag && Prog_Item1_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box4Btn[1]++;
@@ -2051,7 +2036,6 @@ public class GameMain : MonoBehaviour
                                 case "10_Number_2":
                                     if (!Prog_Gimmic_DoorOpen1_Flag && Prog_Item2_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box4Btn[2]++;
@@ -2079,7 +2063,6 @@ public class GameMain : MonoBehaviour
                                 case "10_Number_3":
                                     if (!Prog_Gimmic_DoorOpen1_Flag && Prog_Item3_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box4Btn[3]++;
@@ -2107,7 +2090,6 @@ public class GameMain : MonoBehaviour
                                 case "10_Number_4":
                                     if (!Prog_Gimmic_DoorOpen1_Flag && Prog_Item4_Flag)
                                     {
-                                        //write200
                                         SoundManager.Instance.PlaySE(SE_SWITCHON);
 
                                         Box4Btn[4]++;

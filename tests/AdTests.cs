@@ -1,4 +1,4 @@
-// Job 16: ads and analytics on Android: back from the background, MovieAD, the idle ad and the progress snapshot.
+// Ads and analytics on Android: back from the background, MovieAD, the idle ad and the progress snapshot.
 using UnityEngine;
 using Xunit;
 

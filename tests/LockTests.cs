@@ -1,4 +1,4 @@
-// Jobs 6 to 9: the three box locks, the door and the ending.
+// The three box locks, the door and the ending.
 using UnityEngine;
 using Xunit;
 

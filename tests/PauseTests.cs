@@ -1,4 +1,4 @@
-// Jobs 10 to 13, 15 and 17: pausing, saving and loading the volumes, hints, the title, more apps,
+// Pausing, saving and loading the volumes, hints, the title, more apps,
 // Advertisement1 and quitting.
 using System.IO;
 using UnityEngine;

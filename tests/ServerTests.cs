@@ -1,4 +1,4 @@
-// Job 14: the server data and the new-release dialog. The game server stand-in must be running, with
+// The server data and the new-release dialog. The game server stand-in must be running, with
 // WWW_HOST_MAP pointing the game's server name at it (.ci/run does both).
 using System.Net;
 using System.Net.Sockets;

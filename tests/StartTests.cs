@@ -1,4 +1,4 @@
-// Jobs 1 to 5: the scene starts, the opening, looking around, picking up and inspecting items.
+// The scene starts, the opening, looking around, picking up and inspecting items.
 using UnityEngine;
 using Xunit;
 
