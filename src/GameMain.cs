@@ -418,7 +418,7 @@ public class GameMain : MonoBehaviour
         UIObj.GetComponent<StartOptions>().EndingFlag2 = false;
 
         // Each item slot's Item_Number gets SetItem(1) before the slots are hidden.
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < ITEM_MAX; i++)
         {
             GameObject.Find("itemget" + i.ToString()).GetComponent<Item_Number>().SetItem(1);
         }
@@ -1076,7 +1076,7 @@ public class GameMain : MonoBehaviour
                                 case "move_view_4":
 
                                     // Once Box3 is solved this view can no longer be entered, and
-                                    // the tap only plays sound 0.
+                                    // the tap only plays SE_CLICK.
                                     if (!Prog_Gimmic_Box3Clear_Flag)
                                     {
                                         Change_ViewSpotInit();
@@ -1092,7 +1092,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1114,7 +1114,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1148,7 +1148,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1540,7 +1540,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1566,7 +1566,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1592,7 +1592,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1618,7 +1618,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1643,7 +1643,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1668,7 +1668,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1693,7 +1693,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1718,7 +1718,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1786,7 +1786,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1846,7 +1846,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1906,7 +1906,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -1966,7 +1966,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -2001,7 +2001,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -2028,7 +2028,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -2055,7 +2055,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -2082,7 +2082,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -2109,7 +2109,7 @@ public class GameMain : MonoBehaviour
                                     else
                                     {
                                         //開かない音
-                                        SoundManager.Instance.PlaySE(0);
+                                        SoundManager.Instance.PlaySE(SE_CLICK);
                                     }
 
                                     break;
@@ -2154,7 +2154,7 @@ public class GameMain : MonoBehaviour
                             {
                                 for (int i = 0; i < colliderArr.Length; i++)
                                 {
-                                    for (int j = 0; j < 5; j++)
+                                    for (int j = 0; j < ITEM_MAX; j++)
                                     {
                                         if (j == ItemSelectBig_Flag)
                                         {
@@ -2184,7 +2184,7 @@ public class GameMain : MonoBehaviour
                             {
                                 for (int i = 0; i < colliderArr.Length; i++)
                                 {
-                                    for (int j = 0; j < 5; j++)
+                                    for (int j = 0; j < ITEM_MAX; j++)
                                     {
                                         if (colliderArr[i].name == "itemget" + j.ToString())
                                         {
