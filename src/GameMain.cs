@@ -273,7 +273,7 @@ public class GameMain : MonoBehaviour
         //オープニング（Opening_jp / Opening_usを持つオブジェクト）
         OPObj = GameObject.Find("Opening");
 
-        GameObject.Find("ADFrame").GetComponent<Transform>().gameObject.SetActive(false);
+        GameObject.Find("ADFrame").SetActive(false);
 
         Obj_MovieAD = GameObject.Find("MovieAD");
 
@@ -909,12 +909,12 @@ public class GameMain : MonoBehaviour
                                 (colliderArr.Length >= 2 && colliderArr[0].name == "DescriptionEnd")
                                 || (colliderArr.Length >= 2 && colliderArr[0].name == "move_view_4"))
                             {
-                                colliderobj = colliderArr[1].transform.gameObject;
+                                colliderobj = colliderArr[1].gameObject;
                                 Debug.Log("実行：" + colliderobj.name);
                             }
                             else
                             {
-                                colliderobj = colliderArr[0].transform.gameObject;
+                                colliderobj = colliderArr[0].gameObject;
                                 Debug.Log("実行：" + colliderobj.name);
                             }
 
@@ -948,7 +948,7 @@ public class GameMain : MonoBehaviour
                                     // colliderFlag is written here but never read in this method.
                                     colliderFlag = true;
 
-                                    Views[0].GetComponent<Transform>().gameObject.SetActive(true);
+                                    Views[0].SetActive(true);
 
                                     OPEnd_Flag = true;
 
@@ -2444,7 +2444,7 @@ public class GameMain : MonoBehaviour
     {
         // "Bottom" always returns to view 0. Any other string does nothing apart from the
         // ViewReturn check.
-        if (S.ToString() == "Bottom")
+        if (S == "Bottom")
         {
             Debug.Log("aaa");
             ViewSpot = 0;

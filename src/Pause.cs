@@ -3,7 +3,6 @@ using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using System.Text.RegularExpressions;
 //解析用ライブラリ
 using UnityEngine.Analytics; 
 
@@ -88,7 +87,7 @@ public class Pause : MonoBehaviour
 	private float AdWaitTime;           //UnityAdsリクスエス猶予時間
     private GameObject UIObj;           //UIオブジェクト挿入用
     private bool HintAd_Flag;           //１回だけ実行させる
-    public Pause.GetServerData GetServerDatas;
+    public GetServerData GetServerDatas;
 
     void Awake()
     {
@@ -152,7 +151,7 @@ public class Pause : MonoBehaviour
 		string GetDataJson = decoded_text.Replace("\uFEFF{", "{");
 		// If the request never returns, parsing fails or the data is null, GetServerDatas keeps its
 		// prior value, so GameMain and Dis_NewReleaseDialog can read it without a null check.
-		GetServerDatas = JsonUtility.FromJson<Pause.GetServerData>(GetDataJson) ?? GetServerDatas;
+		GetServerDatas = JsonUtility.FromJson<GetServerData>(GetDataJson) ?? GetServerDatas;
     }
 
     public IEnumerator Dis_NewReleaseDialog()

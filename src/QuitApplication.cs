@@ -6,7 +6,6 @@ public class QuitApplication : MonoBehaviour
 	/// <summary>
 	/// Quit closes the application.
 	/// </summary>
-	public QuitApplication(){}
     public void Quit()
     {
         Application.Quit();

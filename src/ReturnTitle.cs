@@ -5,8 +5,6 @@ using UnityEngine.Analytics;
 
 public class ReturnTitle : MonoBehaviour
 {
-	public ReturnTitle(){}
-
     /// <summary>
     /// Order matters: the interstitial and analytics run first, then the panels close and time
     /// resumes, and only then are this object and UI destroyed before loading Title.
@@ -43,13 +41,13 @@ public class ReturnTitle : MonoBehaviour
         //PausePanelを非表示にする
         if (GameObject.Find("PausePanel") != null)
         {
-            GameObject.Find("PausePanel").GetComponent<Transform>().gameObject.SetActive(false);
+            GameObject.Find("PausePanel").SetActive(false);
         }
 
         //OptionsTintを非表示にする
         if (GameObject.Find("OptionsTint") != null)
         {
-            GameObject.Find("OptionsTint").GetComponent<Transform>().gameObject.SetActive(false);
+            GameObject.Find("OptionsTint").SetActive(false);
         }
 
         //ポーズ画面を閉じる→遷移
